@@ -92,14 +92,13 @@ namespace Graphics.Objects
         public double Left { get; set; }
         public double Top { get; set; }
         public string Title { get; set; }
-        public string State { get; private set; } = "Normal";
-        public string Printed { get; private set; }
 
-        public void Maximize() { State = "Maximized"; }
-        public void Minimize() { State = "Minimized"; }
-        public void Restore() { State = "Normal"; }
-        public void Close() { State = "Closed"; }
-        public void Print(string title) { Printed = title; }
+        // The host's window commands: nothing on screen to act on here.
+        public void Maximize() { }
+        public void Minimize() { }
+        public void Restore() { }
+        public void Close() { }
+        public void Print(string title) { }
     }
 
     public class GraphicObject
