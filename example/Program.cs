@@ -9,7 +9,7 @@ using Graphics.Objects;
 using Kernel.Tag;
 using SmartView.CustomLogic;
 
-var document = Document.Load(Path.Combine(AppContext.BaseDirectory, "SmartView/Widget03a/Widget03a.xml"));
+var document = Document.Load(Path.Combine(AppContext.BaseDirectory, "Widget03a.xml"));
 var widget = new Widget03a { Document = document };
 widget.RegisterOnScreenTagChanged(name => Console.WriteLine($"bound {name} to {widget.getScreenTag(name)._Name}"));
 

@@ -12,7 +12,7 @@ using Xunit;
 
 public class Widget03aTests
 {
-    private readonly Document document = Document.Load(Path.Combine(AppContext.BaseDirectory, "SmartView/Widget03a/Widget03a.xml"));
+    private readonly Document document = Document.Load(Path.Combine(AppContext.BaseDirectory, "Widget03a.xml"));
     private readonly Widget03a widget = new Widget03a();
 
     public Widget03aTests()
