@@ -14,17 +14,17 @@ namespace SmartView.CustomLogic
         public void Func____157b9a8d_ddc6_4719_8043_51f3f013b272(ILogicalUnit sender)
         {
             // Function: Temperature
-            double myTmp = (double)fValue.Value;
-            string myStr = (string)sUnit.Value;
+            double temperature = (double)fValue.Value;
+            string unit = (string)sUnit.Value;
 
-            this.Label2.Text = (myTmp.ToString() + "  " + myStr);
+            this.Label2.Text = (temperature.ToString() + "  " + unit);
 
 
             // Funzione Scrivi sull'Ago
-            myTmp = (double)fMin.Value;
-            myTmp = (double)(fValue.Value - myTmp);
+            temperature = (double)fMin.Value;
+            temperature = (double)(fValue.Value - temperature);
             double scalFact = (double)(100 / (fMax.Value - fMin.Value));
-            double angleTot = (myTmp *  scalFact * 1.8);
+            double angleTot = (temperature *  scalFact * 1.8);
             Image2.Angle = angleTot - 90;
         }
 
