@@ -17,14 +17,14 @@ namespace SmartView.CustomLogic
             double temperature = (double)fValue.Value;
             string unit = (string)sUnit.Value;
 
-            this.Label2.Text = (temperature.ToString() + "  " + unit);
+            this.Label2.Text = temperature.ToString() + "  " + unit;
 
 
             // Funzione Scrivi sull'Ago
             temperature = (double)fMin.Value;
             temperature = (double)(fValue.Value - temperature);
             double scalFact = (double)(100 / (fMax.Value - fMin.Value));
-            double angleTot = (temperature *  scalFact * 1.8);
+            double angleTot = temperature * scalFact * 1.8;
             Image2.Angle = angleTot - 90;
         }
 
@@ -45,7 +45,7 @@ namespace SmartView.CustomLogic
                 screenTags[2] = fMin.GetSubscribedProperty(0);
                 screenTags[3] = fMax.GetSubscribedProperty(0);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
             return screenTags;

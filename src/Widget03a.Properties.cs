@@ -264,7 +264,7 @@ namespace SmartView.CustomLogic
                 string[] arrTag = new string[] { screenTagExpr };
                 if (screenTagExpr.Contains('.'))
                     arrTag = screenTagExpr.Split('.');
-                string sTag = getScreenTag(arrTag[0].Replace('#'.ToString(), ""))._Name.Split('/').Last();
+                string sTag = getScreenTag(arrTag[0].Replace("#", ""))._Name.Split('/').Last();
                 
                 if (arrTag.Length > 1)
                     for (int i = 1; i < arrTag.Length; i++)
